@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public enum TouchPosition
+{ Top,Middle,Bottom,TopLeft,TopRight,MiddleLeft,MiddleRight,BottomLeft,BottomRight,Shoot,Zoom };
