@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BirdScript : MonoBehaviour
+{
+	public static bool BirdMovement { get { return !GameGUI.isPause && !GameGUI.isGameOver && !GameGUI.isLevelComplete; } }
+}
