@@ -29,4 +29,16 @@ public class JobTests
 		Assert.True(Drawn("Loading"));
 		Assert.Equal("Duck", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void LevelRestartedAfterGameOverRunsItsClockAgain()
+	{
+		Game.Load("Duck");
+		Game.Wait(56);
+		Assert.True(Drawn("HUD/game-Over"));
+
+		Game.Click(350, 250);
+		Game.Wait(7);
+		Assert.True(Drawn("00:49"));
+	}
 }

@@ -87,6 +87,7 @@ public class GameGUI : MonoBehaviour
 		isPause = false;
 		isGameOver = false;
 		isLevelComplete = false;
+		Time.timeScale = 1;
 		
 		isStart = false;
 		
