@@ -129,7 +129,7 @@ public class GameGUI : MonoBehaviour
 		wavePoint4 = GameObject.Find("Wave4");
 		wavePoint5 = GameObject.Find("Wave5");
 		
-		levelName = Application.loadedLevelName.ToString();
+		levelName = Application.loadedLevelName;
 		
 		
 		WaveReset(1);
