@@ -93,10 +93,10 @@ public class SelectionBird : MonoBehaviour {
 	{
 		GUI.DrawTexture(new Rect(0,0,w,h),BG);
 		 
-		 GUI.Box (new Rect(w*0.11f,h*0.13f,w*0.23f,w*0.2f),string.Empty,Duck);			
-		 GUI.Box (new Rect(w*0.48f,h*0.12f,w*0.23f,w*0.2f),string.Empty,Pigeon);
-		 GUI.Box (new Rect(w*0.33f,h*0.5f,w*0.23f,w*0.2f),string.Empty,Seagull);
-		 GUI.Box (new Rect(w*0.7f,h*0.5f,w*0.23f,w*0.2f),string.Empty,Crow);
+		 GUI.Box (DuckRect,string.Empty,Duck);			
+		 GUI.Box (PigeonRect,string.Empty,Pigeon);
+		 GUI.Box (SeagullRect,string.Empty,Seagull);
+		 GUI.Box (CrowRect,string.Empty,Crow);
 		 
 		if(GUI.Button(DuckRect,Bird,guiSkin.customStyles[0]))
 		{
